@@ -107,9 +107,9 @@ public class Score : MonoBehaviour {
 		if(collision.gameObject.name == "Bail1" || collision.gameObject.name == "Bail2" || collision.gameObject.name=="StumpLeg" || collision.gameObject.name=="StumpM" || collision.gameObject.name=="StumpOff" ){
 			// Only the first stump or bail contact per delivery scores; clearing isBallInPlay
 			// blocks repeat hits.
-			if(Thond.isBallInPlay)
+			if(Thond.isBallInPlay || Thond_Medium.isBallInPlay)
 			{
-				Thond.isBallInPlay=false;
+				Thond.isBallInPlay=Thond_Medium.isBallInPlay=false;
 				hitTime=Time.time;
 				scoreAnim=true;
 				

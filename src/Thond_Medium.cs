@@ -57,6 +57,8 @@ public class Thond_Medium : MonoBehaviour {
 	}
 	
 	void Start () {
+		// The pause and high-score menus submit this level's best.
+		Thond.currentHighScore = Score.GetHScore("Medium");
 		CommonStump.timeOfHit = float.MaxValue;
 		
 		torqueApplied = false;
@@ -114,9 +116,8 @@ public class Thond_Medium : MonoBehaviour {
 			CommonMenuUtility.Paused = true;
 			Time.timeScale = 0.0f;
 			
-			// Unity 4 AddComponent by type name. This pause menu is attached to the ball rather
-			// than loaded as a prefab.
-			gameObject.AddComponent("MenuScript_Pause");
+			// Opens the pause menu prefab, as Thond does.
+			Thond.pauseMenu = Instantiate(Resources.Load("Pause_Menu")) as GameObject;
 			return;
 		}
 
