@@ -48,6 +48,7 @@ public class Player
 		case "key":
 			Input.Set(new Touch[0], (KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
 			Engine.Frame();
+			Engine.Frame();
 			break;
 		case "wait":
 			for (int i = 0; i < Math.Round(numbers[0] / Engine.frameTime) && !Engine.quit; i++)
@@ -65,18 +66,21 @@ public class Player
 		return !Engine.quit;
 	}
 
-	// A button of the last frame, by its text or "SCRIPT/text", is pressed in the next.
+	// A button of the last frame, by its text or "SCRIPT/text", is pressed in the next; the frame
+	// after it draws what the press opened.
 	void Tap(string name)
 	{
 		GUILayout.press = GUILayout.drawn.FirstOrDefault(b => b.label == name || b.script.GetType().Name + "/" + b.label == name);
-		if (GUILayout.press == null)
+		if (GUILayout.press == null) {
 			Console.WriteLine("No button " + name + " on screen");
-		else
-			Engine.Frame();
+			return;
+		}
+		Engine.Frame();
+		Engine.Frame();
 	}
 
-	// A touch begins at one point, moves there over five frames, faster as it goes, and ends in the
-	// frame after; a touch that does not move ends in the frame after it began.
+	// A touch begins at one point, moves to the other over five frames, faster as it goes, and ends
+	// in the frame after; a touch that does not move ends in the frame after it began.
 	static void Frames(Vector2 from, Vector2 to)
 	{
 		Touch touch = new Touch { phase = TouchPhase.Began, position = from, deltaTime = Engine.frameTime };
