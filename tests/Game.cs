@@ -45,14 +45,25 @@ static class Game
 		return output.ToString().Substring(start);
 	}
 
-	public static GameObject Find(string name)
-	{
-		return GameObject.Find(name);
-	}
-
 	public static bool Shown(string image)
 	{
 		GameObject o = GameObject.Find(image);
 		return o != null && o.guiTexture.enabled;
+	}
+
+	public static string Text(string name)
+	{
+		return GameObject.Find(name).guiText.text.Trim();
+	}
+
+	public static Vector3 Position(string name)
+	{
+		return GameObject.Find(name).transform.position;
+	}
+
+	// The texts of the buttons drawn in the last frame by one script.
+	public static string[] Buttons(string script)
+	{
+		return GUILayout.drawn.Where(b => b.script.GetType().Name == script).Select(b => b.label).ToArray();
 	}
 }
