@@ -13,6 +13,7 @@ using Xunit;
 static class Game
 {
 	static StringWriter output;
+	static int read;
 
 	public static Player Start(string data = null, params string[] kept)
 	{
@@ -22,6 +23,7 @@ static class Game
 		for (int i = 0; i < kept.Length; i += 2)
 			DBCommon.PutValue(kept[i], kept[i + 1]);
 		Console.SetOut(output = new StringWriter());
+		read = 0;
 		return new Player();
 	}
 
@@ -36,13 +38,14 @@ static class Game
 		}
 	}
 
-	// Runs the commands and returns what the game printed meanwhile.
+	// Runs the commands and returns what the game printed since the last call.
 	public static string Play(this Player player, params string[] commands)
 	{
-		int start = output.GetStringBuilder().Length;
 		foreach (string command in commands)
 			player.Run(command);
-		return output.ToString().Substring(start);
+		string printed = output.ToString().Substring(read);
+		read += printed.Length;
+		return printed;
 	}
 
 	public static bool Shown(string image)
