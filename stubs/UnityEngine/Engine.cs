@@ -85,7 +85,8 @@ namespace UnityEngine
 
 		static void Remove(Component c)
 		{
-			Send(c, "OnDisable", null, true);
+			if (c.gameObject.activeSelf)
+				Send(c, "OnDisable", null, true);
 			c.destroyed = true;
 			c.gameObject.components.Remove(c);
 		}
@@ -102,9 +103,10 @@ namespace UnityEngine
 
 		// Sends a message as Unity does: found by name, private ones included; an exception is
 		// printed and the frame goes on.
-		internal static void Send(Component c, string message, object value = null, bool evenIfDestroyed = false)
+		// A forced message goes also to a destroyed or inactive object.
+		internal static void Send(Component c, string message, object value = null, bool force = false)
 		{
-			MethodInfo method = c is MonoBehaviour && (!c.destroyed || evenIfDestroyed) && c.gameObject.activeSelf
+			MethodInfo method = c is MonoBehaviour && (force || !c.destroyed && c.gameObject.activeSelf)
 				? c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 				: null;
 			if (method == null)

@@ -67,7 +67,7 @@ namespace UnityEngine
 				return;
 			activeSelf = value;
 			foreach (Component c in components.ToArray())
-				Engine.Send(c, value ? "OnEnable" : "OnDisable");
+				Engine.Send(c, value ? "OnEnable" : "OnDisable", null, true);
 		}
 
 		// Active scene objects only.
