@@ -42,6 +42,13 @@ namespace UnityEngine
 		}
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+
+		// x, y or z by its axis: 0, 1 or 2.
+		public float this[int axis] {
+			get { return axis == 0 ? x : axis == 1 ? y : z; }
+			set { if (axis == 0) x = value; else if (axis == 1) y = value; else z = value; }
+		}
+
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }

@@ -37,10 +37,7 @@ namespace UnityEngine
 		// How far the two boxes overlap on one axis; below zero they are apart.
 		internal float Overlap(Collider other, int axis)
 		{
-			float[] a = { transform.position.x, transform.position.y, transform.position.z };
-			float[] b = { other.transform.position.x, other.transform.position.y, other.transform.position.z };
-			float[] sa = { size.x, size.y, size.z }, sb = { other.size.x, other.size.y, other.size.z };
-			return (sa[axis] + sb[axis]) / 2 - Math.Abs(a[axis] - b[axis]);
+			return (size[axis] + other.size[axis]) / 2 - Math.Abs(transform.position[axis] - other.transform.position[axis]);
 		}
 	}
 
@@ -114,11 +111,10 @@ namespace UnityEngine
 		{
 			int axis = Enumerable.Range(0, 3).OrderBy(n => body.Overlap(box, n)).First();
 			float depth = Math.Max(body.Overlap(box, axis), 0);
-			Vector3 p = body.transform.position - box.transform.position;
-			float side = (axis == 0 ? p.x : axis == 1 ? p.y : p.z) < 0 ? -1 : 1;
-			Vector3 normal = new Vector3(axis == 0 ? side : 0, axis == 1 ? side : 0, axis == 2 ? side : 0);
+			Vector3 normal = Vector3.zero;
+			normal[axis] = body.transform.position[axis] < box.transform.position[axis] ? -1 : 1;
 			Vector3 v = body.rigidbody.velocity;
-			float into = v.x * normal.x + v.y * normal.y + v.z * normal.z;
+			float into = v[axis] * normal[axis];
 			body.transform.position += normal * depth;
 			if (into < 0)
 				body.rigidbody.velocity = v - normal * into;
@@ -130,8 +126,7 @@ namespace UnityEngine
 			hit = new RaycastHit();
 			float nearest = float.MaxValue;
 			foreach (Collider c in Engine.Active<Collider>()) {
-				float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-				float[] p = { c.transform.position.x, c.transform.position.y, c.transform.position.z }, s = { c.size.x, c.size.y, c.size.z };
+				Vector3 o = ray.origin, d = ray.direction, p = c.transform.position, s = c.size;
 				float enter = 0, exit = float.MaxValue;
 				for (int axis = 0; axis < 3; axis++) {
 					float t1 = (p[axis] - s[axis] / 2 - o[axis]) / d[axis], t2 = (p[axis] + s[axis] / 2 - o[axis]) / d[axis];
