@@ -55,7 +55,7 @@ namespace UnityEngine
 			foreach (Object o in destroyQueue.ToArray()) {
 				if (o is GameObject)
 					Remove((GameObject)o);
-				else if (((Component)o).gameObject != null)
+				else if (((Component)o).gameObject.components.Contains(o))
 					Remove((Component)o);
 			}
 			destroyQueue.Clear();
@@ -102,8 +102,7 @@ namespace UnityEngine
 		}
 
 		// Sends a message as Unity does: found by name, private ones included; an exception is
-		// printed and the frame goes on.
-		// A forced message goes also to a destroyed or inactive object.
+		// printed and the frame goes on. A forced message goes also to a destroyed or inactive object.
 		internal static void Send(Component c, string message, object value = null, bool force = false)
 		{
 			MethodInfo method = c is MonoBehaviour && (force || !c.destroyed && c.gameObject.activeSelf)

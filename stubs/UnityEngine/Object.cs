@@ -8,6 +8,8 @@ namespace UnityEngine
 {
 	public class Object
 	{
+		internal bool destroyed;
+
 		public string name { get; set; }
 
 		public static Object Instantiate(Object original)
@@ -33,10 +35,7 @@ namespace UnityEngine
 		{
 			if (obj == null)
 				return;
-			if (obj is GameObject)
-				((GameObject)obj).destroyed = true;
-			else
-				((Component)obj).destroyed = true;
+			obj.destroyed = true;
 			Engine.destroyQueue.Add(obj);
 		}
 	}
@@ -44,7 +43,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal List<Component> components = new List<Component>();
-		internal bool activeSelf = true, destroyed, template;
+		internal bool activeSelf = true, template;
 
 		public GameObject(string name)
 		{
@@ -120,7 +119,7 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		internal bool destroyed, started;
+		internal bool started;
 
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
