@@ -49,9 +49,11 @@ public class DBCommon{
 		if (File.Exists (path)) {
 			BinaryFormatter bf = new BinaryFormatter ();
 			bf.Binder = new DictionaryBinder ();
-			FileStream file = new FileStream (path, FileMode.Open, FileAccess.Read);
-			dictionary = (Dictionary<string, string>)bf.Deserialize (file);
-			file.Close ();
+			// Closed also when the file is refused, so a later write can open it.
+			using (FileStream file = new FileStream (path, FileMode.Open, FileAccess.Read)) {
+				dictionary = (Dictionary<string, string>)bf.Deserialize (file);
+				file.Close ();
+			}
 				}
 		return dictionary;
 	}

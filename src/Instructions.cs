@@ -75,7 +75,7 @@ public class Instructions : MonoBehaviour
 		    || Input.GetMouseButtonUp (0) || Input.GetKey (KeyCode.Escape)) {
 			if (instructionsShown && Time.time - clickedTime > 0.05) {
 				
-				buttonTextureMain = buttonTextureMute;
+				buttonTextureMain = "Mute" == DBCommon.GetValue("Sound") ? buttonTextureUnMute : buttonTextureMute;
 				sound.SetActive (true);
                 GameObject menu = Instantiate(Resources.Load("MainMenu")) as GameObject;
                 menu.name = "MainMenu";

@@ -32,12 +32,12 @@ public class MenuScript_Main : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Missing or non-numeric stored scores make Convert throw; the catch treats that as a new
-        // player.
+        // A missing stored score counts as 0; a non-numeric one makes Convert throw, and the catch
+        // treats that as a new player.
         try
         {
             // A best score above 5 on any difficulty skips the instructions screen.
-            if (Convert.ToInt32(DBCommon.GetValue("HighScore")) > 5 || Convert.ToInt32(DBCommon.GetValue("HighScoreHard")) > 5 || Convert.ToInt32(DBCommon.GetValue("HighScoreMedium")) > 5)
+            if (Score.GetHScore("Easy") > 5 || Score.GetHScore("Hard") > 5 || Score.GetHScore("Medium") > 5)
                 isExperienced = true;
         }
         catch

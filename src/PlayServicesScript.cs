@@ -50,10 +50,10 @@ public class PlayServicesScript : MonoBehaviour
 			
 			else 
 			{
-				// Retries whether or not sign-in succeeded. If the user is still signed out, the
-				// retry asks to sign in again.
+				// Retries once sign-in has succeeded. A declined sign-in posts nothing.
 				Social.localUser.Authenticate((success) => {
-					PostScore(score, lbId);
+					if (success)
+						PostScore(score, lbId);
 				});
 			}
 		}
@@ -78,9 +78,10 @@ public class PlayServicesScript : MonoBehaviour
 		
 		else
 		{
-			// Re-enters after sign-in. The cast above needs Activate to have run first.
+			// Re-enters once sign-in has succeeded. The cast above needs Activate to have run first.
 			Social.localUser.Authenticate((success) => {
-				ShowLeaderboard(lbId);
+				if (success)
+					ShowLeaderboard(lbId);
 			});
 		}
 	}

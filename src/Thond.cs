@@ -263,12 +263,12 @@ public class Thond : MonoBehaviour {
 			bail2.ResetPosition();
 		}
 		
-		if(Input.touchCount > 0 || Input.GetMouseButtonDown(0)) {
+		if(Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.GetMouseButtonUp(0)) {
 			if(isBallInPlay == false && !CommonMenuUtility.Paused) {
 				
 				rayBall = GameObject.Find("GameCam").camera.ScreenPointToRay(Input.mousePosition);
 				if(Physics.Raycast(rayBall, out raycastHitOnBall)) {
-					if(Input.GetTouch(0).phase == TouchPhase.Began && raycastHitOnBall.collider == collider) {
+					if(Input.GetMouseButtonDown(0) && raycastHitOnBall.collider == collider) {
 						Debug.DrawRay(rayBall.origin, rayBall.direction * 10, Color.yellow);
 						isBallTouchedSwipe = true;
 						guitextEnd.text = isBallTouchedSwipe.ToString();
@@ -299,7 +299,7 @@ public class Thond : MonoBehaviour {
 						// Turns the summed pixel movement into average pixels per second over the
 						// swipe.
 						touchDeltaPosition = touchDeltaPosition / sumtime;
-						touchPositionEnd = Input.GetTouch(0).position;
+						touchPositionEnd = Input.mousePosition;
 						
 						// Just in case if the thond ball is straight and we have the exceptional case when y-axis doesn't change with touch
 						if(touchPositionEnd.y - touchPositionStart.y == 0f) {

@@ -175,7 +175,7 @@ public class Thond_Medium : MonoBehaviour {
 			bail2.ResetPosition();
 		}
 		
-		if(Input.touchCount > 0 || Input.GetMouseButtonDown(0)) {
+		if(Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.GetMouseButtonUp(0)) {
 			if(isBallInPlay == false) {
 				rayBall = Camera.main.ScreenPointToRay(Input.mousePosition);
 				if(Physics.Raycast(rayBall,out raycastHitOnBall)) {
@@ -197,9 +197,9 @@ public class Thond_Medium : MonoBehaviour {
 				// Launches on any touch end while no ball is in play, whether or not the swipe
 				// began on the ball.
 				if((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended) || Input.GetMouseButtonUp(0)) {
-					rayBall = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+					rayBall = Camera.main.ScreenPointToRay(Input.mousePosition);
 					touchDeltaPosition = touchDeltaPosition / sumtime;
-					touchPositionEnd = Input.GetTouch(0).position;
+					touchPositionEnd = Input.mousePosition;
 					
 					Vector3 vect = new Vector3();
 					// Same aim as in Thond, taken at depth 9 and scaled by 16: sideways speed

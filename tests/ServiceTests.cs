@@ -1,5 +1,7 @@
+using System;
 using GooglePlayGames;
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 using Xunit;
 
 public class ServiceTests
@@ -42,5 +44,24 @@ public class ServiceTests
 		service.ShowLeaderboard("Other");
 		Assert.Equal("Play Games: signed in\nPlay Games: 5 posted to LB\nPlay Games leaderboard LB: best 5\n"
 			+ "Play Games: 3 posted to LB\nPlay Games leaderboard LB: best 5\nPlay Games leaderboard Other: no score yet\n", player.Play());
+
+		// A declined sign-in is asked for once a call, and nothing is posted or shown.
+		Declining declining = new Declining();
+		Social.Active = declining;
+		service.PostScore(5, "LB");
+		service.ShowLeaderboard("LB");
+		Assert.Equal(2, declining.asked);
+	}
+
+	// A sign-in that the user declines. It stops answering after a few prompts, so a retry without
+	// end shows as more prompts.
+	class Declining : ISocialPlatform, ILocalUser
+	{
+		public int asked;
+		public ILocalUser localUser { get { return this; } }
+		public bool authenticated { get { return false; } }
+		public void Authenticate(Action<bool> callback) { if (++asked < 3) callback(false); }
+		public void ReportScore(long score, string board, Action<bool> callback) { }
+		public void ShowLeaderboardUI() { }
 	}
 }
