@@ -45,7 +45,7 @@ public class ServiceTests
 		Assert.Equal("Play Games: signed in\nPlay Games: 5 posted to LB\nPlay Games leaderboard LB: best 5\n"
 			+ "Play Games: 3 posted to LB\nPlay Games leaderboard LB: best 5\nPlay Games leaderboard Other: no score yet\n", player.Play());
 
-		// A declined sign-in is asked for once a call, and nothing is posted or shown.
+		// A declined sign-in is asked for once a call, not again and again.
 		Declining declining = new Declining();
 		Social.Active = declining;
 		service.PostScore(5, "LB");
