@@ -63,7 +63,7 @@ public class HScorePause : MonoBehaviour {
 		{
 			// Buttons are 0.43 x 0.6 of the screen height wide, a little narrower than the
 			// background.
-			if (GUILayout.Button(button.Name, customButton, new GUILayoutOption[]{GUILayout.Width(Screen.height*0.6f*0.43f), GUILayout.Height((float)48*screenHeightFactor)})) {
+			if (GUILayout.Button(button.Name, customButton, new GUILayoutOption[]{GUILayout.Width(Screen.height*0.6f*0.43f), GUILayout.Height(48*screenHeightFactor)})) {
 				if (button.Type == ButtonType.Action)
 				{
 					NewBehaviourScript.levelIndex=button.SceneIndex;
@@ -98,11 +98,11 @@ public class HScorePause : MonoBehaviour {
 					string score=Thond.currentHighScore.ToString() + " Points";
 	
      // The leaderboard is picked by the current scene name, compared in lower case.
-     if(Application.loadedLevelName.ToString().ToLower() == "thond")
+     if(Application.loadedLevelName.ToLower() == "thond")
      GameObject.Find("PlayservicesAdmobChartboost").GetComponent<PlayServicesScript>().PostScore(Thond.currentHighScore, "LEADERBOARD_ID_EASY");
-    else if(Application.loadedLevelName.ToString().ToLower() == "thond_hard")
+    else if(Application.loadedLevelName.ToLower() == "thond_hard")
      GameObject.Find("PlayservicesAdmobChartboost").GetComponent<PlayServicesScript>().PostScore(Thond.currentHighScore, "LEADERBOARD_ID_HARD");
-    else if(Application.loadedLevelName.ToString().ToLower() == "thond_medium")
+    else if(Application.loadedLevelName.ToLower() == "thond_medium")
      GameObject.Find("PlayservicesAdmobChartboost").GetComponent<PlayServicesScript>().PostScore(Thond.currentHighScore, "LEADERBOARD_ID_MEDIUM");
 				
 

@@ -141,7 +141,7 @@ public class MenuScript_Main : MonoBehaviour
 
         foreach (var button in buttonList)
         {
-            if (GUILayout.Button(button.Name, customButton, new GUILayoutOption[] { GUILayout.Width(Screen.height * 0.6f * 0.4f), GUILayout.Height((float)48 * screenHeightFactor) }))
+            if (GUILayout.Button(button.Name, customButton, new GUILayoutOption[] { GUILayout.Width(Screen.height * 0.6f * 0.4f), GUILayout.Height(48 * screenHeightFactor) }))
             {
                 if (button.Type == ButtonType.Action)
                 {

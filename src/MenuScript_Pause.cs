@@ -64,7 +64,7 @@ public class MenuScript_Pause : MonoBehaviour
 
         foreach (var button in buttonList)
         {
-            if (GUILayout.Button(button.Name, customButton, new GUILayoutOption[] { GUILayout.Width(Screen.height * 0.6f * 0.4f), GUILayout.Height((float)48 * screenHeightFactor) }))
+            if (GUILayout.Button(button.Name, customButton, new GUILayoutOption[] { GUILayout.Width(Screen.height * 0.6f * 0.4f), GUILayout.Height(48 * screenHeightFactor) }))
             {
                 if (button.Type == ButtonType.Action)
                 {
@@ -100,11 +100,11 @@ public class MenuScript_Pause : MonoBehaviour
 
                      // Unlike the other buttons, posting a score leaves this menu open and the
                      // game paused.
-                     if(Application.loadedLevelName.ToString().ToLower() == "thond")
+                     if(Application.loadedLevelName.ToLower() == "thond")
      GameObject.Find("PlayservicesAdmobChartboost").GetComponent<PlayServicesScript>().PostScore(Thond.currentHighScore, "LEADERBOARD_ID_EASY");
-    else if(Application.loadedLevelName.ToString().ToLower() == "thond_hard")
+    else if(Application.loadedLevelName.ToLower() == "thond_hard")
      GameObject.Find("PlayservicesAdmobChartboost").GetComponent<PlayServicesScript>().PostScore(Thond.currentHighScore, "LEADERBOARD_ID_HARD");
-    else if(Application.loadedLevelName.ToString().ToLower() == "thond_medium")
+    else if(Application.loadedLevelName.ToLower() == "thond_medium")
      GameObject.Find("PlayservicesAdmobChartboost").GetComponent<PlayServicesScript>().PostScore(Thond.currentHighScore, "LEADERBOARD_ID_MEDIUM");
                 }
             }

@@ -39,7 +39,7 @@ public class PlayServicesScript : MonoBehaviour
 			if (Social.localUser.authenticated) 
 			{
 				// The leaderboard opens only when the report succeeds.
-				Social.ReportScore((long)score, lbId, (success) => {
+				Social.ReportScore(score, lbId, (success) => {
 				
 					if (success) 
 					{

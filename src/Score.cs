@@ -72,7 +72,7 @@ public class Score : MonoBehaviour {
 	void AnimateGUITextFontAlpha(float alpha)
 	{
 		GameObject.Find("Text_Score_Temp").gameObject.guiText.material.color=new Color(origColor.r, origColor.g,origColor.b, alpha);
-		GameObject.Find("Text_Score").gameObject.guiText.material.color=new Color(origColor.r, origColor.g,origColor.b, (float)1);
+		GameObject.Find("Text_Score").gameObject.guiText.material.color=new Color(origColor.r, origColor.g,origColor.b, 1f);
 	}
 	
 	void AnimateGUITextFontSize(int size)
@@ -116,8 +116,8 @@ public class Score : MonoBehaviour {
 				// The temp text keeps the old score to fade out while the real text is hidden and
 				// then grows in.
 				GameObject.Find("Text_Score_Temp").gameObject.guiText.text = "         " + score;
-				GameObject.Find("Text_Score_Temp").gameObject.guiText.material.color=new Color(origColor.r, origColor.g,origColor.b, (float)1);
-				GameObject.Find("Text_Score").gameObject.guiText.material.color=new Color(origColor.r, origColor.g,origColor.b, (float)0);
+				GameObject.Find("Text_Score_Temp").gameObject.guiText.material.color=new Color(origColor.r, origColor.g,origColor.b, 1f);
+				GameObject.Find("Text_Score").gameObject.guiText.material.color=new Color(origColor.r, origColor.g,origColor.b, 0f);
 				
 				score++;
 				

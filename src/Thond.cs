@@ -92,11 +92,11 @@ public class Thond : MonoBehaviour {
 		// the applause.
 		audio1 = newComponents[0] as AudioSource;
 
-		if(Application.loadedLevelName.ToString().ToLower() == "thond") {
+		if(Application.loadedLevelName.ToLower() == "thond") {
 			currentHighScore = Score.GetHScore("Easy");
-		} else if(Application.loadedLevelName.ToString().ToLower() == "thond_hard") {
+		} else if(Application.loadedLevelName.ToLower() == "thond_hard") {
 			currentHighScore = Score.GetHScore("Hard");
-		} else if(Application.loadedLevelName.ToString().ToLower() == "thond_medium") {
+		} else if(Application.loadedLevelName.ToLower() == "thond_medium") {
 			currentHighScore = Score.GetHScore("Medium");
 		}
 
@@ -110,7 +110,7 @@ public class Thond : MonoBehaviour {
 		guitextEnd.material.color = Color.black;
 		guitextBallTorque.material.color = Color.white;
 
-		guitextEnd.text = Application.loadedLevelName.ToString();
+		guitextEnd.text = Application.loadedLevelName;
 		guitextStart.text = Screen.width.ToString();
 		
 		rigidbody.collisionDetectionMode = CollisionDetectionMode.Continuous;
