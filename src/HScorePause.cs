@@ -95,8 +95,6 @@ public class HScorePause : MonoBehaviour {
 				else if(button.Type == ButtonType.SubmitScore)
 				{
 					// The score comes from Thond.currentHighScore rather than the Score component.
-					string score=Thond.currentHighScore.ToString() + " Points";
-	
      // The leaderboard is picked by the current scene name, compared in lower case.
      if(Application.loadedLevelName.ToLower() == "thond")
      GameObject.Find("PlayservicesAdmobChartboost").GetComponent<PlayServicesScript>().PostScore(Thond.currentHighScore, "LEADERBOARD_ID_EASY");

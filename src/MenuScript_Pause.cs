@@ -96,8 +96,6 @@ public class MenuScript_Pause : MonoBehaviour
                 }
                 else if (button.Type == ButtonType.SubmitScore)
                 {
-                    string score = Thond.currentHighScore.ToString() + " Points";
-
                      // Unlike the other buttons, posting a score leaves this menu open and the
                      // game paused.
                      if(Application.loadedLevelName.ToLower() == "thond")

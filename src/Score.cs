@@ -30,7 +30,6 @@ public class Score : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		Vector2 tscale=new Vector2(50.0f, 50.0f);
 		DBCommon.PutValue ("SomeKey", "SomeVal");
 		highScore=GetHighScore();
 		score=0;
@@ -46,7 +45,6 @@ public class Score : MonoBehaviour {
 		rect2.Set(Screen.width-screenWidthFactor*0.1f*3.88095f, -(screenWidthFactor*0.05f), screenWidthFactor*0.1f*3.88095f, screenWidthFactor*0.1f);
 		GameObject.Find("ScoreBGRight").gameObject.guiTexture.pixelInset = rect2;
 		
-		Color color=Color.red;
 		GameObject.Find("Text_HScore").gameObject.guiText.fontSize=actualFontSize;
 		
 		GameObject.Find("Text_Score").gameObject.guiText.fontSize=actualFontSize;

@@ -86,11 +86,9 @@ public class Thond : MonoBehaviour {
 
 	void Start () {
 		GameObject.Find("PlayservicesAdmobChartboost").GetComponent<AdmobScript>().CacheInterstitial();
-		Component[] newComponents = GetComponents(typeof(AudioSource));
-
 		// Needs at least one AudioSource on this object. OnCollisionEnter reads a second one for
 		// the applause.
-		audio1 = newComponents[0] as AudioSource;
+		audio1 = GetComponents(typeof(AudioSource))[0] as AudioSource;
 
 		if(Application.loadedLevelName.ToLower() == "thond") {
 			currentHighScore = Score.GetHScore("Easy");
@@ -151,11 +149,9 @@ public class Thond : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 localPos = transform.localPosition;
-		
 		// Spin is applied once per ball. The launch spin is cleared first, so only this torque
 		// shapes the turn. Reset sets torqueApplied back to false.
-		if(localPos.z > 8f && torqueApplied == false) {
+		if(transform.localPosition.z > 8f && torqueApplied == false) {
 
 			rigidbody.angularVelocity = Vector3.zero;
 			rigidbody.AddTorque(0.0f, 0.0f, floatBallTorque * 100);
@@ -222,8 +218,7 @@ public class Thond : MonoBehaviour {
 			Score.hit = false;
 			
 			// Gravity is switched off so the ball stays at the crease until the next swipe.
-			Vector3 temp = new Vector3(0f, 1.7f, -9.5f);
-			transform.position = temp;
+			transform.position = new Vector3(0f, 1.7f, -9.5f);
 	
 			rigidbody.velocity = Vector3.zero;
 			rigidbody.angularVelocity = Vector3.zero;
@@ -311,15 +306,12 @@ public class Thond : MonoBehaviour {
 						
 						rigidbody.useGravity = true;
 						
-						Vector3 vect = new Vector3();
 						// The world point under the finger is taken 6.5 beyond the near plane.
 						// -13/tan(atan2(z,x)) equals -13*x/z, so x 1 and z 13 give a sideways
 						// speed of -1, with forward speed 13 and upward speed 7.
-						vect = GameObject.Find("GameCam").camera.ScreenToWorldPoint(new Vector3(touchPositionEnd.x, touchPositionEnd.y,Camera.mainCamera.nearClipPlane + 6.5f));
+						Vector3 vect = GameObject.Find("GameCam").camera.ScreenToWorldPoint(new Vector3(touchPositionEnd.x, touchPositionEnd.y,Camera.mainCamera.nearClipPlane + 6.5f));
 						thondAngle = Mathf.Atan2(vect.z, vect.x);
-						Vector3 thondVector = new Vector3(-13/Mathf.Tan(thondAngle), 7, 13);
-
-						rigidbody.velocity = thondVector;
+						rigidbody.velocity = new Vector3(-13/Mathf.Tan(thondAngle), 7, 13);
 						// This launch spin is replaced when the ball passes z 8.
 						rigidbody.AddTorque(5.0f, 0.0f, floatBallTorque * 10);
 						

@@ -96,9 +96,7 @@ public class Thond_Medium : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 localPos = transform.localPosition;
-		
-		if(localPos.z > 8f && torqueApplied == false) {
+		if(transform.localPosition.z > 8f && torqueApplied == false) {
 
 			rigidbody.angularVelocity = Vector3.zero;
 			rigidbody.AddTorque(0.0f, 0.0f, floatBallTorque * 100);
@@ -133,8 +131,7 @@ public class Thond_Medium : MonoBehaviour {
 			Score.hit = false;
 			
 			// This reset spot is farther back than in Thond (-15.5 against -9.5).
-			Vector3 temp = new Vector3(0f, 1.4f, -15.5f);
-			transform.position = temp;
+			transform.position = new Vector3(0f, 1.4f, -15.5f);
 			
 			rigidbody.velocity = Vector3.zero;
 			rigidbody.angularVelocity = Vector3.zero;
@@ -201,10 +198,9 @@ public class Thond_Medium : MonoBehaviour {
 					touchDeltaPosition = touchDeltaPosition / sumtime;
 					touchPositionEnd = Input.mousePosition;
 					
-					Vector3 vect = new Vector3();
 					// Same aim as in Thond, taken at depth 9 and scaled by 16: sideways speed
 					// -16*x/z, forward 16, upward 7.
-					vect=GameObject.Find("GameCam").camera.ScreenToWorldPoint(new Vector3(touchPositionEnd.x,touchPositionEnd.y,Camera.mainCamera.nearClipPlane + 9f));
+					Vector3 vect=GameObject.Find("GameCam").camera.ScreenToWorldPoint(new Vector3(touchPositionEnd.x,touchPositionEnd.y,Camera.mainCamera.nearClipPlane + 9f));
 					thondAngle = Mathf.Atan2(vect.z, vect.x);
 					guitextEnd.text = "vect = " + vect.ToString() + "...angle = " + (thondAngle * Mathf.Rad2Deg).ToString();
 					
@@ -217,8 +213,7 @@ public class Thond_Medium : MonoBehaviour {
 					
 					rigidbody.useGravity = true;
 					
-					Vector3 thondVector = new Vector3(-16/Mathf.Tan(thondAngle), 7, 16);
-					rigidbody.velocity = thondVector;
+					rigidbody.velocity = new Vector3(-16/Mathf.Tan(thondAngle), 7, 16);
 					
 					ballStarted = true;
 					isBallInPlay = true;
