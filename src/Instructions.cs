@@ -23,7 +23,7 @@ public class Instructions : MonoBehaviour
 	float screenHeightFactor = Screen.height / 598f;
 	public CustomHandler buttonClicked;
 	IList<GenericButton> buttonList;
-	float Screen_heightfactor = Screen.height * .9f;
+	float instructionsHeight = Screen.height * .9f;
 	float clickedTime = 0;
 	bool instructionsShown = false;
 	private GameObject sound;
@@ -32,7 +32,7 @@ public class Instructions : MonoBehaviour
 	void Start ()
 	{
 		Rect rect = GameObject.Find ("MainMenu").gameObject.guiTexture.pixelInset;
-		rect.Set (-(Screen_heightfactor * 0.6f) / 2, -Screen_heightfactor / 2, Screen_heightfactor * 0.6f, Screen_heightfactor);
+		rect.Set (-(instructionsHeight * 0.6f) / 2, -instructionsHeight / 2, instructionsHeight * 0.6f, instructionsHeight);
 		GameObject.Find ("InstuctionsImg").gameObject.guiTexture.pixelInset = rect;
 		GameObject.Find ("InstuctionsImg").gameObject.guiTexture.enabled = false;
 		if (DBCommon.GetValue("Sound") == string.Empty) {

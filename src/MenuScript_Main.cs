@@ -19,7 +19,7 @@ public class MenuScript_Main : MonoBehaviour
     public Texture2D buttonTextureOnHover;
     public static bool heyzapStarted;
 
-    private bool isExperienced, showInstuctionsBeforeScene, isLevelButtonClicked;
+    private bool isExperienced, showInstructionsBeforeScene, isLevelButtonClicked;
     private int levelToLoad;
     private float clickedTime;
 
@@ -80,7 +80,7 @@ public class MenuScript_Main : MonoBehaviour
     {
         if (isLevelButtonClicked)
         {
-            if (showInstuctionsBeforeScene)
+            if (showInstructionsBeforeScene)
             {
                 buttonList = new List<GenericButton>();
                 // Touch or mouse release after the instructions show starts the level through the
@@ -154,7 +154,7 @@ public class MenuScript_Main : MonoBehaviour
                     }
                     else
                     {
-                        showInstuctionsBeforeScene = true;
+                        showInstructionsBeforeScene = true;
                         isLevelButtonClicked = true;
                         levelToLoad = button.SceneIndex;
                         GameObject.Find("MainMenu").guiTexture.enabled = false;

@@ -7,8 +7,8 @@ using UnityEngine;
 public class NewBehaviourScript : MonoBehaviour {
 
 	private float loadwidth, loadheight;
-	private float deltat;
-	private int screen=1;
+	private float frameTime;
+	private int frame=1;
 	bool asyncCalled;
 	public static string levelName=string.Empty;
 	public static int levelIndex;
@@ -36,7 +36,7 @@ public class NewBehaviourScript : MonoBehaviour {
 		GameObject.Find("Loading1").gameObject.guiTexture.enabled=true;
 		
 		
-		deltat = Time.time;
+		frameTime = Time.time;
 		// The level switches by itself when loading finishes; the animation only runs until then.
 		Application.LoadLevelAsync(levelIndex);
 	}
@@ -44,23 +44,23 @@ public class NewBehaviourScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		if (Time.time - deltat > 0.1) {
-						screen++;
+		if (Time.time - frameTime > 0.1) {
+						frame++;
 			// Frames are numbered 1 to 4, so 5 wraps back to 1.
-			if (screen == 5)
-					screen = 1;
-						deltat = Time.time;
+			if (frame == 5)
+					frame = 1;
+						frameTime = Time.time;
 			
 
 			Disable_all_loading ();
 			
-			GameObject.Find("Loading"+screen.ToString()).gameObject.guiTexture.enabled=true;
+			GameObject.Find("Loading"+frame.ToString()).gameObject.guiTexture.enabled=true;
 
 				}
 
 		
 		
-		if (Application.GetStreamProgressForLevel(levelIndex)==1 && screen==4)
+		if (Application.GetStreamProgressForLevel(levelIndex)==1 && frame==4)
 	    {
 		}
 		

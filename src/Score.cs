@@ -13,7 +13,7 @@ public class Score : MonoBehaviour {
 	private string debugger;
 	private int highScore;
 	
-	float screenWidthFactor=Screen.width;
+	float screenWidth=Screen.width;
 	
 	public static bool hit= false;
 	public static bool resetScore = false;
@@ -34,16 +34,16 @@ public class Score : MonoBehaviour {
 		highScore=GetHighScore();
 		score=0;
 		
-		Rect rect = GameObject.Find("ScoreBGLeft").gameObject.guiTexture.pixelInset;
+		Rect leftInset = GameObject.Find("ScoreBGLeft").gameObject.guiTexture.pixelInset;
 		// 3.88095 is the background's width-to-height ratio; its height is 10% of the screen
 		// width.
-		rect.Set(-0.15f*(screenWidthFactor*0.45f), -(screenWidthFactor*0.05f), screenWidthFactor*0.1f*3.88095f, screenWidthFactor*0.1f);
-		GameObject.Find("ScoreBGLeft").gameObject.guiTexture.pixelInset = rect;
+		leftInset.Set(-0.15f*(screenWidth*0.45f), -(screenWidth*0.05f), screenWidth*0.1f*3.88095f, screenWidth*0.1f);
+		GameObject.Find("ScoreBGLeft").gameObject.guiTexture.pixelInset = leftInset;
 		
-		Rect rect2=GameObject.Find("ScoreBGRight").gameObject.guiTexture.pixelInset;
+		Rect rightInset=GameObject.Find("ScoreBGRight").gameObject.guiTexture.pixelInset;
 		// The right background is placed flush with the right edge of the screen.
-		rect2.Set(Screen.width-screenWidthFactor*0.1f*3.88095f, -(screenWidthFactor*0.05f), screenWidthFactor*0.1f*3.88095f, screenWidthFactor*0.1f);
-		GameObject.Find("ScoreBGRight").gameObject.guiTexture.pixelInset = rect2;
+		rightInset.Set(Screen.width-screenWidth*0.1f*3.88095f, -(screenWidth*0.05f), screenWidth*0.1f*3.88095f, screenWidth*0.1f);
+		GameObject.Find("ScoreBGRight").gameObject.guiTexture.pixelInset = rightInset;
 		
 		GameObject.Find("Text_HScore").gameObject.guiText.fontSize=actualFontSize;
 		
@@ -51,15 +51,15 @@ public class Score : MonoBehaviour {
 		GameObject.Find("Text_Score_Temp").gameObject.guiText.fontSize=actualFontSize;
 		
 		
-		Vector2 v=GameObject.Find("Text_HScore").gameObject.guiText.pixelOffset;
-		v.Set(-0.5f, 0.0f);
-		GameObject.Find("Text_HScore").gameObject.guiText.pixelOffset=v;
+		Vector2 hScoreOffset=GameObject.Find("Text_HScore").gameObject.guiText.pixelOffset;
+		hScoreOffset.Set(-0.5f, 0.0f);
+		GameObject.Find("Text_HScore").gameObject.guiText.pixelOffset=hScoreOffset;
 		
-		Vector2 v1=GameObject.Find("Text_Score").gameObject.guiText.pixelOffset;
-		v1.Set(0.7f*Screen.width, 0);
-		GameObject.Find("Text_Score").gameObject.guiText.pixelOffset=v1;
+		Vector2 scoreOffset=GameObject.Find("Text_Score").gameObject.guiText.pixelOffset;
+		scoreOffset.Set(0.7f*Screen.width, 0);
+		GameObject.Find("Text_Score").gameObject.guiText.pixelOffset=scoreOffset;
 		
-		GameObject.Find("Text_Score_Temp").gameObject.guiText.pixelOffset=v1;
+		GameObject.Find("Text_Score_Temp").gameObject.guiText.pixelOffset=scoreOffset;
 		
 		
 		GameObject.Find("Text_HScore").gameObject.guiText.text = "       " + highScore;

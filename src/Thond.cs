@@ -71,7 +71,7 @@ public class Thond : MonoBehaviour {
 	/// Screen.width is read once, when the field is set up. The spin indicator is 40% of the screen
 	/// wide and a fifth of that tall: 1080 px gives 432 by 86.4.
 	/// </summary>
-	float screenWidthFactor = Screen.width * 0.4f;
+	float torqueIndicatorWidth = Screen.width * 0.4f;
 
 	float thondAngle;
 
@@ -126,7 +126,7 @@ public class Thond : MonoBehaviour {
 
 
 		Rect tempRect = GameObject.Find("GuiTextureTorque_Left").gameObject.guiTexture.pixelInset;
-		tempRect.Set(-screenWidthFactor/2f, -(screenWidthFactor * 0.2f)/2f, screenWidthFactor, screenWidthFactor * 0.2f);
+		tempRect.Set(-torqueIndicatorWidth/2f, -(torqueIndicatorWidth * 0.2f)/2f, torqueIndicatorWidth, torqueIndicatorWidth * 0.2f);
 		GameObject.Find("GuiTextureTorque_Left").gameObject.guiTexture.pixelInset = tempRect;
 		GameObject.Find("GuiTextureTorque_Right").gameObject.guiTexture.pixelInset = tempRect;
 		// Font size is 20 at a width of 380 px and scales linearly, so 760 px gives 40.
