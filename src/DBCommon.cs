@@ -52,7 +52,6 @@ public class DBCommon{
 			// Closed also when the file is refused, so a later write can open it.
 			using (FileStream file = new FileStream (path, FileMode.Open, FileAccess.Read)) {
 				dictionary = (Dictionary<string, string>)bf.Deserialize (file);
-				file.Close ();
 			}
 				}
 		return dictionary;
